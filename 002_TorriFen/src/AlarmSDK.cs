@@ -7,7 +7,7 @@ namespace TorriFen
     /// Declarations for the native alarm module: start a receiver, register a callback, query its
     /// server link and stop it.
     /// </summary>
-    class AlarmSDK
+    partial class AlarmSDK
     {
         /// <summary>
         /// Field widths and order must stay as declared, because the pushed alarm struct embeds

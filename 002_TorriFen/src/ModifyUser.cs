@@ -145,7 +145,7 @@ namespace TorriFen
             }
             confUser.User.rigthNum = num;
             confUser.User.rights = array;
-            IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(NetSDK.NET_SDK_CONF_MODIFYUSER)));
+            IntPtr intPtr = NetSDK.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(NetSDK.NET_SDK_CONF_MODIFYUSER)));
             System.Runtime.InteropServices.Marshal.StructureToPtr(confUser, intPtr, false);
             int ret = NetSDK.NET_SDK_SetDevConfig(m_lUserID, (uint)NetSDK.NET_SDK_CONFIG_TYPE.NET_SDK_CONF_MODIFYUSER, -1, intPtr, System.Runtime.InteropServices.Marshal.SizeOf(typeof(NetSDK.NET_SDK_CONF_MODIFYUSER)), 2000);
             System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);

@@ -118,7 +118,7 @@ namespace TorriFen
             // m_userlist come from the same update.
             userinfo = m_userlist.userList[listView1.SelectedItems[0].Index];
 
-            IntPtr intPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(NetSDK.NET_SDK_USER_INFO)));
+            IntPtr intPtr = NetSDK.AllocHGlobal(Marshal.SizeOf(typeof(NetSDK.NET_SDK_USER_INFO)));
             Marshal.StructureToPtr(userinfo, intPtr, false);
             int ret = NetSDK.NET_SDK_SetDevConfig(m_lUserID, (uint)NetSDK.NET_SDK_CONFIG_TYPE.NET_SDK_CONF_STU_DEL_USER, -1, intPtr, Marshal.SizeOf(typeof(NetSDK.NET_SDK_USER_INFO)), 2000);
             Marshal.FreeHGlobal(intPtr);
