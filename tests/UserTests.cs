@@ -239,6 +239,28 @@ namespace TorriFen.Tests
         }
 
         [Fact]
+        public void ModifyUser_ShowsNoRightsForAUserOutsideTheGroups_AndCutsLongTextTo32()
+        {
+            using (User user = Start())
+            {
+                AddUser(user, "hank", "pw", "Operator", "");
+                string[] shown = null;
+                List<string> said = Click(user, "buttonModifyUser", f =>
+                {
+                    ((ModifyUser)f).m_userlist.userList[1].groupname = "Guests".ToCharArray();
+                    Set(f, "comboBoxName", "operator");
+                    shown = new[] { Get<CheckBox>(f, "checkBoxShareable").Checked.ToString(), Checks(f) };
+                    Set(f, "comboBoxName", "hank");
+                    Set(f, "textBoxName", new string('h', 40));
+                    Press(f);
+                });
+                Assert.Equal(new[] { "False", "" }, shown);
+                Assert.Equal(new[] { "修改成功" }, said);
+                Assert.Contains(Rows(user), r => r[1] == new string('h', 32));
+            }
+        }
+
+        [Fact]
         public void DelUser_RemovesTheSelectedUser_AndAsksForASelection()
         {
             using (User user = Start())
@@ -263,6 +285,7 @@ namespace TorriFen.Tests
                 Assert.Equal(new[] { "两次输入的密码不一致" }, ChangePassword(user, "erin", "second", "third", "thrid"));
                 Assert.Equal(new[] { "修改成功" }, ChangePassword(user, "erin", "second", "third", "third"));
                 Assert.True(NetSDK.NET_SDK_Login("127.0.0.1", 6036, "erin", "third") > 0);
+                Assert.Equal(new[] { "修改成功" }, ChangePassword(user, "erin", "third", new string('e', 40), new string('e', 40)));
             }
         }
 
@@ -278,6 +301,8 @@ namespace TorriFen.Tests
                 Assert.Equal(new[] { "添加失败" }, AddUser(user, "", "pw", "Operator", ""));
                 Assert.Equal(new[] { "添加失败" }, AddUser(user, "frank", "pw", "Administrator", ""));
                 Assert.Equal(rows.Length, Rows(user).Length);
+                Assert.Equal(new[] { "添加成功" }, AddUser(user, new string('f', 40), new string('f', 40), "Operator", ""));
+                Assert.Equal(new string('f', 32), Rows(user).Last()[1]);
             }
         }
 
@@ -301,8 +326,9 @@ namespace TorriFen.Tests
                 Assert.Equal(new[] { "修改成功" }, said);
                 Assert.Contains(Rows(user), r => r[1] == "gina" && r[2] == "watch");
 
-                Click(user, "buttonModifyRole", f => { Set(f, "comboBoxGroup", "watch"); shown = Checks(f); });
+                Click(user, "buttonModifyRole", f => { Set(f, "comboBoxGroup", "watch"); shown = Checks(f); Set(f, "textBoxName", new string('w', 40)); Press(f); });
                 Assert.Equal("-xx--x--", shown);
+                Assert.Contains(Rows(user), r => r[1] == "gina" && r[2] == new string('w', 32));
             }
         }
 
@@ -311,10 +337,11 @@ namespace TorriFen.Tests
         {
             using (User user = Start())
             {
-                Assert.Equal(new[] { "添加成功" }, AddGroup(user, "hosts", "x"));
+                Assert.Equal(new[] { "添加成功", "添加成功" }, AddGroup(user, "hosts", "x").Concat(AddGroup(user, new string('h', 40), "")));
                 List<string> offered = null;
                 Click(user, "buttonAddUser", f => offered = Items(f, "comboBoxGroud"));
                 Assert.Contains("hosts", offered);
+                Assert.Contains(new string('h', 32), offered);
             }
         }
 

@@ -54,7 +54,7 @@ namespace TorriFen
         private void button1_Click(object sender, EventArgs e)
         {
             NetSDK.NET_SDK_GROUP_INFO group = new NetSDK.NET_SDK_GROUP_INFO() { name = new char[32], rights = new char[4096] };
-            textBoxName.Text.ToCharArray().CopyTo(group.name, 0);
+            textBoxName.Text.Take(32).ToArray().CopyTo(group.name, 0);
             group.rigthNum = CheckedRights(listView1, group.rights);
             int ret = NetSDK.SetConfig(m_lUserID, NetSDK.NET_SDK_CONFIG_TYPE.NET_SDK_CONF_STU_ADD_GROUP, group);
             MessageBox.Show(ret > 0 ? "添加成功" : "添加失败");

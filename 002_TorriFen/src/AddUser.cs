@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace TorriFen
@@ -42,10 +43,10 @@ namespace TorriFen
             confUser.User.memo = new char[32];
             confUser.User.groupname = new char[32];
             confUser.User.rights = new char[4096];
-            textBoxPassword.Text.ToCharArray().CopyTo(confUser.Password, 0);
-            textBoxName.Text.ToCharArray().CopyTo(confUser.User.name, 0);
-            textBoxMemo.Text.ToCharArray().CopyTo(confUser.User.memo, 0);
-            comboBoxGroud.Text.ToCharArray().CopyTo(confUser.User.groupname, 0);
+            textBoxPassword.Text.Take(32).ToArray().CopyTo(confUser.Password, 0);
+            textBoxName.Text.Take(32).ToArray().CopyTo(confUser.User.name, 0);
+            textBoxMemo.Text.Take(32).ToArray().CopyTo(confUser.User.memo, 0);
+            comboBoxGroud.Text.Take(32).ToArray().CopyTo(confUser.User.groupname, 0);
             confUser.User.shareable = checkBoxShareable.Checked ? '1' : '\0';
             confUser.User.rigthNum = AddGroup.CheckedRights(listView1, confUser.User.rights);
             int ret = NetSDK.SetConfig(m_lUserID, NetSDK.NET_SDK_CONFIG_TYPE.NET_SDK_CONF_STU_ADD_USER, confUser);

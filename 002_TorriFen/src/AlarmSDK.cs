@@ -100,7 +100,7 @@ namespace TorriFen
         /// before returning.
         /// </summary>
         public delegate void PNPC_F_MPI_MON_AS_CALLBACK_AlarmData(IntPtr in_pUserData,      /*回调用户自定义数据*/
-                                                                         NPC_S_MPI_MON_PUSH_DEV_ALARM in_pDevAlarm  /*设备推送报警信息,该指针内存由AS模块管理；
+                                                                         ref NPC_S_MPI_MON_PUSH_DEV_ALARM in_pDevAlarm  /*设备推送报警信息,该指针内存由AS模块管理；
                                                                                                                      用户需在本回调函数内处理，为非线程安全指针*/
                                                                         );
 

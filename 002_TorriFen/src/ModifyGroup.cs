@@ -53,7 +53,7 @@ namespace TorriFen
             confGroup.GroupName = m_userlist.groupList[this.comboBoxGroup.SelectedIndex].name;
             confGroup.Group.name = new char[32];
             confGroup.Group.rights = new char[4096];
-            textBoxName.Text.ToCharArray().CopyTo(confGroup.Group.name, 0);
+            textBoxName.Text.Take(32).ToArray().CopyTo(confGroup.Group.name, 0);
             confGroup.Group.rigthNum = AddGroup.CheckedRights(listView1, confGroup.Group.rights);
             if (NetSDK.SetConfig(m_lUserID, NetSDK.NET_SDK_CONFIG_TYPE.NET_SDK_CONF_MODIFYGROUP, confGroup) > 0)
             {

@@ -49,10 +49,12 @@ namespace TorriFen
             this.comboBoxGroud.SelectedIndex = comboBoxGroud.Items.IndexOf(new string(m_userlist.userList[id].groupname));
             int gid = this.comboBoxGroud.SelectedIndex;
 
-            // If the user's group name isn't in the list, this returns and leaves the rights list
-            // and the shareable box as they were.
+            // If the user's group name isn't in the list, there are no rights to list: the list is
+            // emptied, the shareable box shows this user's flag, and this returns.
             if (gid < 0)
             {
+                this.listView1.Items.Clear();
+                this.checkBoxShareable.Checked = m_userlist.userList[id].shareable != 0;
                 return;
             }
             //填充listview中的权限
@@ -103,8 +105,8 @@ namespace TorriFen
             NetSDK.NET_SDK_CONF_MODIFYUSER confUser = new NetSDK.NET_SDK_CONF_MODIFYUSER() { };
 
             confUser.User = m_userlist.userList[this.comboBoxName.SelectedIndex];
-            // Fresh zeroed buffers, so text shorter than 32 chars is null-padded; text longer than
-            // 32 makes CopyTo throw.
+            // Fresh zeroed buffers, so text shorter than 32 chars is null-padded; longer text is cut
+            // to 32.
             confUser.UserName = new char[32];
             confUser.User.name = new char[32];
             confUser.User.memo = new char[32];
@@ -112,12 +114,12 @@ namespace TorriFen
 
             //用户名字     char[32]数组，必须补齐32位
             m_userlist.userList[this.comboBoxName.SelectedIndex].name.CopyTo(confUser.UserName, 0);
-            textBoxName.Text.ToCharArray().CopyTo(confUser.User.name, 0);
+            textBoxName.Text.Take(32).ToArray().CopyTo(confUser.User.name, 0);
 
             if (textBoxMemo.Text != "")
-                textBoxMemo.Text.ToCharArray().CopyTo(confUser.User.memo, 0);
+                textBoxMemo.Text.Take(32).ToArray().CopyTo(confUser.User.memo, 0);
             if (comboBoxGroud.Text != "")
-                comboBoxGroud.Text.ToCharArray().CopyTo(confUser.User.groupname, 0);
+                comboBoxGroud.Text.Take(32).ToArray().CopyTo(confUser.User.groupname, 0);
 
             // 0 对应不可用
             if (checkBoxShareable.Checked == true)

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace TorriFen
@@ -36,8 +37,8 @@ namespace TorriFen
             confPassword.UserName = m_userlist.userList[comboBoxName.SelectedIndex].name;
             confPassword.OldPassword = new char[32];
             confPassword.NewPassword = new char[32];
-            textBoxOld.Text.ToCharArray().CopyTo(confPassword.OldPassword, 0);
-            textBoxNew.Text.ToCharArray().CopyTo(confPassword.NewPassword, 0);
+            textBoxOld.Text.Take(32).ToArray().CopyTo(confPassword.OldPassword, 0);
+            textBoxNew.Text.Take(32).ToArray().CopyTo(confPassword.NewPassword, 0);
             int ret = NetSDK.SetConfig(m_lUserID, NetSDK.NET_SDK_CONFIG_TYPE.NET_SDK_CONF_MODIFYPASSWORD, confPassword);
             MessageBox.Show(ret > 0 ? "修改成功" : "修改失败");
         }

@@ -17,12 +17,11 @@ internal class PlaySDK
     public delegate void fAudioCaptureCallBack(ref byte pDataBuffer, int DataLength, int nUser);
     public delegate void fCoverFileCallBack(int CurrentPos, int TotoalPos, int dwUser);
     /// <summary>
-    /// pBuf is marshalled as a string, so binary frame data is read as text up to its first zero
-    /// byte.
+    /// pBuf points to the library's nSize bytes of frame data, valid during the call.
     /// </summary>
-    public delegate void fDecodeCallBack(int nPort, string pBuf, int nSize, ref PLAY_SDK_FRAME_INFO pFrameInfo, int nPlayedFrames);
+    public delegate void fDecodeCallBack(int nPort, IntPtr pBuf, int nSize, ref PLAY_SDK_FRAME_INFO pFrameInfo, int nPlayedFrames);
     public delegate void fDemuxCallBack(int nPort, ref PLAY_SDK_VIDEO_FRAME_INFO pFrameInfo, int nUser);
-    public delegate void fDisplayCallBack(int nPort, string pBuf, int nSize, int nWidth, int nHeight, int nStamp, int nType, int nUser);
+    public delegate void fDisplayCallBack(int nPort, IntPtr pBuf, int nSize, int nWidth, int nHeight, int nStamp, int nType, int nUser);
     public delegate void fDrawCallBack(int nPort, IntPtr hDc, int nUser);
     public delegate void fFileCallBack(int nPort, int nUser);
     public delegate void fImageSizeChangeCallBack(int nPort, int nUser);
@@ -125,10 +124,9 @@ internal class PlaySDK
                         num3 |= 1 << j;
                     }
 
-                    // The cast to int unboxes the field value, so it only succeeds when the field
-                    // is declared as int. A uint field such as those in VIDEDATETIME throws
-                    // InvalidCastException here.
-                    num |= ((int)fieldInfo.GetValue(t) & num3) << num2;
+                    // Convert takes the field's value whether it is declared int or uint, as in
+                    // VIDEDATETIME.
+                    num |= ((int)Convert.ToInt64(fieldInfo.GetValue(t)) & num3) << num2;
                     // Offsets past 31 are not guarded. The C# shift count for int is taken mod 32,
                     // so bits beyond that wrap around onto the low bits.
                     num2 += (int)length;
@@ -187,14 +185,13 @@ internal class PlaySDK
     }
 
     /// <summary>
-    /// Delivered by the demux callback. The string fields are marshalled as text, so a buffer that
-    /// is not text-terminated may be read inaccurately.
+    /// Delivered by the demux callback. pHeader and pContent point to the library's binary data.
     /// </summary>
     public struct PLAY_SDK_VIDEO_FRAME_INFO
     {
-        private string pHeader;
+        private IntPtr pHeader;
 
-        private string pContent;
+        private IntPtr pContent;
 
         private uint nLength;
 
@@ -283,25 +280,25 @@ internal class PlaySDK
     }
 
     /// <summary>
-    /// Each member is declared as int, so each occupies 4 bytes in this struct.
+    /// Each member is a native WORD, so each occupies 2 bytes in this struct.
     /// </summary>
     private struct SYSTEMTIME
     {
-        private int wYear;
+        private ushort wYear;
 
-        private int wMonth;
+        private ushort wMonth;
 
-        private int wDayOfWeek;
+        private ushort wDayOfWeek;
 
-        private int wDay;
+        private ushort wDay;
 
-        private int wHour;
+        private ushort wHour;
 
-        private int wMinute;
+        private ushort wMinute;
 
-        private int wSecond;
+        private ushort wSecond;
 
-        private int wMilliseconds;
+        private ushort wMilliseconds;
     }
 
     /// <summary>
@@ -353,12 +350,12 @@ internal class PlaySDK
         private ushort resv;
 
         /// <summary>
-        /// This is a struct, not a packed int, so its six uint fields are marshalled one after
-        /// another. They are not laid out as the 32-bit bitfield described by the attribute widths.
+        /// A VIDEDATETIME packed into 32 bits by PrimitiveConversion.ToLong, as the native side
+        /// lays out its bitfield.
         /// </summary>
-        private VIDEDATETIME DirStartTime;
+        private int DirStartTime;
 
-        private VIDEDATETIME DirEndTime;
+        private int DirEndTime;
 
         private uint dwChanMask;
 
@@ -845,11 +842,11 @@ internal class PlaySDK
     public static extern int PLAY_SDK_ConvertFile(string pSourceFile, string pDestFile, int nType, fCoverFileCallBack coverPosCallback, int dwUser);
 
     /// <summary>
-    /// buf is a string passed in by value, so text the library writes into it does not come back to
-    /// the caller. returnlen gives the number of bytes produced.
+    /// buf is a buffer of buflen chars that the library writes the text into. returnlen gives the
+    /// number of bytes produced.
     /// </summary>
     [DllImport("..\\bin\\PlaySdkModule.dll")]
-    public static extern int PLAY_SDK_QueryInfo(int nPort, int cmdType, string buf, int buflen, ref int returnlen);
+    public static extern int PLAY_SDK_QueryInfo(int nPort, int cmdType, System.Text.StringBuilder buf, int buflen, ref int returnlen);
 
     [DllImport("..\\bin\\PlaySdkModule.dll")]
     public static extern int PLAY_SDK_ChangeWnd(int nPort, IntPtr hWnd);
