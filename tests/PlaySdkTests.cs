@@ -22,7 +22,7 @@ namespace TorriFen.Tests
             object time = Activator.CreateInstance(dateTime);
             string[] names = { "second", "minute", "hour", "day", "month", "year" };
             for (int i = 0; i < names.Length; ++i)
-                dateTime.GetField(names[i]).SetValue(time, (uint)(5 - i) + 1);
+                dateTime.GetField(names[i]).SetValue(time, (uint)(6 - i));
             MethodInfo toLong = Nested("PrimitiveConversion").GetMethod("ToLong").MakeGenericMethod(dateTime);
             Assert.Equal(6 | 5 << 6 | 4 << 12 | 3 << 17 | 2 << 22 | 1 << 26, toLong.Invoke(null, new[] { time }));
 
