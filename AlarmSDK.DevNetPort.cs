@@ -1,9 +1,5 @@
 using System;
-using System.Drawing.Text;
 using System.Runtime.InteropServices;
-using System.Security.Cryptography;
-using System.Windows.Forms;
-using System.Reflection.Emit;
 
 namespace TorriFen
 {
