@@ -101,12 +101,11 @@ internal class PlaySDK
         /// </summary>
         public static int ToLong<T>(T t) where T : struct
         {
-            int num = 0;
-            int num2 = 0;
+            int packed = 0;
+            int offset = 0;
             // GetFields() with no flags returns only public instance fields, so a bitfield member
             // made private would be silently left out of the packed value.
-            System.Reflection.FieldInfo[] fields = t.GetType().GetFields();
-            foreach (System.Reflection.FieldInfo fieldInfo in fields)
+            foreach (System.Reflection.FieldInfo fieldInfo in t.GetType().GetFields())
             {
                 object[] customAttributes = fieldInfo.GetCustomAttributes(typeof(BitfieldLengthAttribute), inherit: false);
                 // A field whose attribute is absent contributes nothing and does not advance the
@@ -114,25 +113,25 @@ internal class PlaySDK
                 if (customAttributes.Length == 1)
                 {
                     uint length = ((BitfieldLengthAttribute)customAttributes[0]).Length;
-                    int num3 = 0;
+                    int mask = 0;
                     // Builds a mask of `length` low one-bits, so a length of 5 gives 0x1F. Values
                     // wider than their field are truncated rather than spilling into the next
                     // field.
                     for (int j = 0; j < length; j++)
                     {
-                        num3 |= 1 << j;
+                        mask |= 1 << j;
                     }
 
                     // Convert takes the field's value whether it is declared int or uint, as in
                     // VIDEDATETIME.
-                    num |= ((int)Convert.ToInt64(fieldInfo.GetValue(t)) & num3) << num2;
+                    packed |= ((int)Convert.ToInt64(fieldInfo.GetValue(t)) & mask) << offset;
                     // Offsets past 31 are not guarded. The C# shift count for int is taken mod 32,
                     // so bits beyond that wrap around onto the low bits.
-                    num2 += (int)length;
+                    offset += (int)length;
                 }
             }
 
-            return num;
+            return packed;
         }
     }
 
