@@ -139,9 +139,7 @@ namespace TorriFen
                 ListViewItem n = this.listView1.Items[i];
                 if (n.Checked == true)
                 {
-                    char[] node = new char[32];
-                    node = n.SubItems[1].Text.ToCharArray();
-                    node.CopyTo(array, 32 * num);
+                    n.SubItems[1].Text.ToCharArray().CopyTo(array, 32 * num);
                     ++num;
                 }
             }

@@ -35,13 +35,12 @@ namespace TorriFen
         /// </summary>
         public void update()
         {
-            NetSDK.NET_SDK_USER_MANAGE_INFO userInfo = new NetSDK.NET_SDK_USER_MANAGE_INFO() { };
             IntPtr intPtrInfo = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(NetSDK.NET_SDK_USER_MANAGE_INFO)));
             uint read_len = 0;
-            int ret = NetSDK.NET_SDK_GetDevConfig(m_lUserID, (uint)NetSDK.NET_SDK_CONFIG_TYPE.NET_SDK_CONF_GETUSER, -1, intPtrInfo, (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(NetSDK.NET_SDK_USER_MANAGE_INFO)), ref read_len, 1000);
+            int ret = NetSDK.NET_SDK_GetDevConfig(m_lUserID, (uint)NetSDK.NET_SDK_CONFIG_TYPE.NET_SDK_CONF_GETUSER, -1, intPtrInfo, (uint)Marshal.SizeOf(typeof(NetSDK.NET_SDK_USER_MANAGE_INFO)), ref read_len, 1000);
             if (ret != 0)
             {
-                userInfo = (NetSDK.NET_SDK_USER_MANAGE_INFO)System.Runtime.InteropServices.Marshal.PtrToStructure(intPtrInfo, typeof(NetSDK.NET_SDK_USER_MANAGE_INFO));
+                NetSDK.NET_SDK_USER_MANAGE_INFO userInfo = (NetSDK.NET_SDK_USER_MANAGE_INFO)Marshal.PtrToStructure(intPtrInfo, typeof(NetSDK.NET_SDK_USER_MANAGE_INFO));
                 //添加数据         
                 this.listView1.Items.Clear();
                 for (int i = 0; i < userInfo.userNum; ++i)
@@ -113,10 +112,9 @@ namespace TorriFen
                 return;
             }
 
-            NetSDK.NET_SDK_USER_INFO userinfo = new NetSDK.NET_SDK_USER_INFO() { };
             // The row index doubles as the userList index. This holds only while the view and
             // m_userlist come from the same update.
-            userinfo = m_userlist.userList[listView1.SelectedItems[0].Index];
+            NetSDK.NET_SDK_USER_INFO userinfo = m_userlist.userList[listView1.SelectedItems[0].Index];
 
             IntPtr intPtr = NetSDK.AllocHGlobal(Marshal.SizeOf(typeof(NetSDK.NET_SDK_USER_INFO)));
             Marshal.StructureToPtr(userinfo, intPtr, false);
